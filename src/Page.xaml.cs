@@ -25,9 +25,7 @@ namespace BlackLight
         {
             InitializeComponent();
 
-            string PoshChr = PoshCharts;
-
-            foreach (string PoshCht in PoshChr.Split('§'))
+            foreach (string PoshCht in PoshCharts.Split('§'))
             {
                 if (PoshCht != "")
                 {
