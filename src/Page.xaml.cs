@@ -120,10 +120,10 @@ namespace BlackLight
                             {
                                 if (PoshVal != "")
                                 {
-                                    DataPoint dataPointT0 = new DataPoint();
-                                    dataPointT0.YValue = Convert.ToDouble(PoshVal);
-                                    dataPointT0.AxisXLabel = PoshXLab.Split('µ')[PoshVCntI];
-                                    dataSeries1.DataPoints.Add(dataPointT0);
+                                    DataPoint dataPoint = new DataPoint();
+                                    dataPoint.YValue = Convert.ToDouble(PoshVal);
+                                    dataPoint.AxisXLabel = PoshXLab.Split('µ')[PoshVCntI];
+                                    dataSeries1.DataPoints.Add(dataPoint);
                                     PoshVCntI++;
                                 }
                             }
@@ -141,10 +141,10 @@ namespace BlackLight
                                 {
                                     if (PoshVal != "")
                                     {
-                                        DataPoint dataPointT0 = new DataPoint();
-                                        dataPointT0.YValue = Convert.ToDouble(PoshVal);
-                                        dataPointT0.AxisXLabel = PoshXLab.Split('µ')[PoshVCnt1];
-                                        dataSeries1.DataPoints.Add(dataPointT0);
+                                        DataPoint dataPoint = new DataPoint();
+                                        dataPoint.YValue = Convert.ToDouble(PoshVal);
+                                        dataPoint.AxisXLabel = PoshXLab.Split('µ')[PoshVCnt1];
+                                        dataSeries1.DataPoints.Add(dataPoint);
                                     }
                                 }
                             }
