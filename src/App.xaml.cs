@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using BlackLight;
 using System.Windows.Controls;
 using System.Windows.Browser;
 
